@@ -740,7 +740,7 @@ namespace WinN8N
         private void appFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {
             String exePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            Process.Start("explorer.exe", exePath+"\\app\\data");
+            Process.Start("explorer.exe", Path.Combine(exePath, "app", "data"));
         }
 
         protected override void Dispose(bool disposing)
