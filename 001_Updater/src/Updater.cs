@@ -81,6 +81,8 @@ namespace Updater
                     }
                     else
                     {
+                        // Zips need not list the folders of their files.
+                        Directory.CreateDirectory(Path.GetDirectoryName(dest));
                         if (File.Exists(dest))
                         {
                             File.Delete(dest);
