@@ -151,6 +151,7 @@ namespace WinN8N.Tests
         /// <summary>Runs accion on a new UI thread, with message boxes answered; alTick runs on each tick.</summary>
         public static void EnHilo(Action accion, Action alTick = null, int segundos = 90)
         {
+            ContextoUI();
             Exception error = null;
             var hilo = new Thread(() =>
             {
@@ -168,8 +169,9 @@ namespace WinN8N.Tests
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
-        // Mono's WindowsFormsSynchronizationContext posts to the first thread that made one, so every
-        // form test runs on this one UI thread. Its loop starts again after an Application.Exit.
+        // Mono's WindowsFormsSynchronizationContext posts to the first thread that made one (also through
+        // Application.Run), so it is made before any other and every form test runs on this one UI thread. Its
+        // loop starts again after an Application.Exit.
         static SynchronizationContext contextoUI;
 
         static SynchronizationContext ContextoUI()
