@@ -138,11 +138,20 @@ namespace WinN8N.Tests
             }
         }
 
+        static readonly List<Form> atendidos = new List<Form>();
+
+        static bool HayMensajes() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm");
+
         public static void CerrarMensajes()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (f.GetType().Name != "MessageBoxForm") continue;
+                lock (atendidos)
+                {
+                    atendidos.RemoveAll(a => a.IsDisposed);
+                    if (f.GetType().Name != "MessageBoxForm" || atendidos.Contains(f)) continue;
+                    atendidos.Add(f);
+                }
                 lock (Mensajes) Mensajes.Add(Campo<string>(f, "msgbox_text"));
                 Campo<Button[]>(f, "buttons").First(b => b != null).PerformClick();
             }
@@ -198,10 +207,14 @@ namespace WinN8N.Tests
         {
             Exception error = null;
             var fin = new ManualResetEventSlim();
-            lock (Mensajes) Mensajes.Clear();
             ContextoUI().Post(async _ =>
             {
-                try { await cuerpo(); }
+                try
+                {
+                    await Esperar(() => !HayMensajes());
+                    lock (Mensajes) Mensajes.Clear();
+                    await cuerpo();
+                }
                 catch (Exception ex) { error = ex; }
                 fin.Set();
             }, null);
