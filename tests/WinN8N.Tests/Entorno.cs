@@ -146,14 +146,18 @@ namespace WinN8N.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
+                if (f.GetType().Name != "MessageBoxForm") continue;
+                // Kept once, clicked until it closes (a click before the box is shown is lost).
                 lock (atendidos)
                 {
                     atendidos.RemoveAll(a => a.IsDisposed);
-                    if (f.GetType().Name != "MessageBoxForm" || atendidos.Contains(f)) continue;
-                    atendidos.Add(f);
+                    if (!atendidos.Contains(f))
+                    {
+                        atendidos.Add(f);
+                        lock (Mensajes) Mensajes.Add(Campo<string>(f, "msgbox_text"));
+                    }
                 }
-                lock (Mensajes) Mensajes.Add(Campo<string>(f, "msgbox_text"));
-                Campo<Button[]>(f, "buttons").First(b => b != null).PerformClick();
+                if (f.Visible) Campo<Button[]>(f, "buttons").First(b => b != null).PerformClick();
             }
         }
 
