@@ -138,26 +138,29 @@ namespace WinN8N.Tests
             }
         }
 
-        static readonly List<Form> atendidos = new List<Form>();
+        static readonly List<Form> vistos = new List<Form>();
 
         static bool HayMensajes() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm");
 
+        /// <summary>Keeps each message box's text once and clicks its first button until it closes,
+        /// painting it first (a box closed while its paint is pending upsets libgdiplus).</summary>
         public static void CerrarMensajes()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (f.GetType().Name != "MessageBoxForm") continue;
-                // Kept once, clicked until it closes (a click before the box is shown is lost).
-                lock (atendidos)
+                if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
+                lock (vistos)
                 {
-                    atendidos.RemoveAll(a => a.IsDisposed);
-                    if (!atendidos.Contains(f))
+                    vistos.RemoveAll(v => v.IsDisposed);
+                    if (!vistos.Contains(f))
                     {
-                        atendidos.Add(f);
+                        vistos.Add(f);
                         lock (Mensajes) Mensajes.Add(Campo<string>(f, "msgbox_text"));
                     }
                 }
-                if (f.Visible) Campo<Button[]>(f, "buttons").First(b => b != null).PerformClick();
+                foreach (Control c in f.Controls) c.Update();
+                f.Update();
+                Campo<Button[]>(f, "buttons").First(b => b != null).PerformClick();
             }
         }
 
@@ -183,8 +186,7 @@ namespace WinN8N.Tests
         }
 
         // Mono's WindowsFormsSynchronizationContext posts to the first thread that made one (also through
-        // Application.Run), so it is made before any other and every form test runs on this one UI thread. Its
-        // loop starts again after an Application.Exit.
+        // Application.Run), so it is made before any other and every form test runs on this one UI thread.
         static SynchronizationContext contextoUI;
 
         static SynchronizationContext ContextoUI()
@@ -206,8 +208,8 @@ namespace WinN8N.Tests
             return contextoUI;
         }
 
-        /// <summary>Runs cuerpo on the UI thread. cuerpo ending unfinished (Application.Exit) fails the test unless puedeSalir.</summary>
-        public static void EnUI(Func<Task> cuerpo, bool puedeSalir = false, int segundos = 90)
+        /// <summary>Runs cuerpo on the UI thread, with message boxes answered.</summary>
+        public static void EnUI(Func<Task> cuerpo, int segundos = 90)
         {
             Exception error = null;
             var fin = new ManualResetEventSlim();
@@ -222,7 +224,7 @@ namespace WinN8N.Tests
                 catch (Exception ex) { error = ex; }
                 fin.Set();
             }, null);
-            if (!fin.Wait(segundos * 1000) && !puedeSalir) throw new TimeoutException("La prueba no terminó en el hilo de la interfaz");
+            if (!fin.Wait(segundos * 1000)) throw new TimeoutException("La prueba no terminó en el hilo de la interfaz");
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 

@@ -13,7 +13,7 @@ namespace WinN8N.Tests
     {
         static readonly Type Programa = typeof(FormMain).Assembly.GetType("WinN8N.Program");
 
-        /// <summary>Runs Program.Main as the program starts; alAbrir sees the main window, then the program ends.</summary>
+        /// <summary>Runs Program.Main as the program starts; alAbrir sees the main window, then the window closes.</summary>
         static void Iniciar(Action<FormMain> alAbrir)
         {
             bool visto = false;
@@ -23,7 +23,9 @@ namespace WinN8N.Tests
                 if (f == null || visto) return;
                 visto = true;
                 alAbrir(f);
-                Application.Exit();
+                // As File > Exit ends it (Application.Exit would also reach the other UI thread).
+                typeof(FormMain).GetField("salirRealmente", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, true);
+                f.Close();
             });
             // The next start in this process is a first one again.
             var campo = Programa.GetField("mutex", BindingFlags.NonPublic | BindingFlags.Static);

@@ -1,9 +1,12 @@
 extern alias upd;
 
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 using static WinN8N.Tests.Entorno;
@@ -47,19 +50,31 @@ namespace WinN8N.Tests
         [Fact]
         public void SoloUnaVersionRemotaMasNuevaSigueConLaActualizacion()
         {
+            string zip = null;
             using (var espejo = new ServidorHttp(ruta => ruta == "/version.json"
-                ? Tuple.Create(200, "{\"version\":\"1.2.0\",\"url\":\"" + "http://127.0.0.1:1/falta.zip\",\"notes\":\"\"}")
+                ? Tuple.Create(200, "{\"version\":\"1.2.0\",\"url\":\"" + zip + "\",\"notes\":\"\"}")
                 : Tuple.Create(404, "")))
             {
-                foreach (var caso in new[] { Tuple.Create("1.2.0", "Ya tienes la última versión de WinN8n."), Tuple.Create("1.1.0", "Error en la actualización: ") })
+                zip = espejo.Url + "/falta.zip";
+                foreach (var caso in new[] { Tuple.Create("1.2.0", false), Tuple.Create("1.1.0", true) })
                 {
+                    lock (espejo.Pedidos) espejo.Pedidos.Clear();
                     Config("version=" + caso.Item1, "mirror=" + espejo.Url + "/version.json");
-                    EnUI(async () =>
+                    // Updater.exe runs as users run it; its answer stays on screen, so what it asked the mirror tells the rule.
+                    using (var updater = Process.Start(new ProcessStartInfo("mono", $"\"{Ruta("Updater.exe")}\"") { UseShellExecute = false }))
                     {
-                        new upd::Updater.Updater().Show();
-                        await Esperar(() => CantidadMensajes > 0);
-                    }, puedeSalir: true, segundos: 30);
-                    Assert.StartsWith(caso.Item2, Mensaje(0));
+                        try
+                        {
+                            var limite = DateTime.Now.AddSeconds(30);
+                            while (!espejo.Pedidos.Contains("/version.json") && DateTime.Now < limite) Thread.Sleep(100);
+                            Thread.Sleep(2000);
+                            Assert.Equal(new[] { "/version.json" }.Concat(caso.Item2 ? new[] { "/falta.zip" } : new string[0]), espejo.Pedidos);
+                        }
+                        finally
+                        {
+                            updater.Kill();
+                        }
+                    }
                     Assert.Equal(caso.Item1, ConfigHelper.LeerConfig("version"));
                 }
             }

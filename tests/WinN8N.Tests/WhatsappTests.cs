@@ -57,7 +57,7 @@ namespace WinN8N.Tests
                 clave.Text = "clave";
                 boton.Checked = true;
                 await Esperar(() => Campo<Button>(w, "btnQRcode").Visible, 60);
-                Assert.Equal(new[] { "PORT=3123", "API_KEY=clave", "BASE_WEBHOOK_URL=http://localhost:3123/localCallbackExample", "OTRA=sigue" },
+                Assert.Equal(new[] { File.ReadLines(Path.Combine(Repo, "stubs", "whatsapp-api", ".env")).First(), "PORT=3123", "API_KEY=clave", "BASE_WEBHOOK_URL=http://localhost:3123/localCallbackExample", "OTRA=sigue" },
                     File.ReadAllLines(Path.Combine(Api, ".env")));
                 Assert.Equal("El servidor de Whatsapp está listo.", Mensaje(0));
                 Campo<CheckBox>(w, "showLog").Checked = true;
