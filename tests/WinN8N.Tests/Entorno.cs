@@ -140,15 +140,15 @@ namespace WinN8N.Tests
 
         static readonly List<Form> vistos = new List<Form>();
 
-        static bool HayMensajes() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm");
+        static bool HayMensajes() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired);
 
-        /// <summary>Keeps each message box's text once and clicks its first button until it closes,
-        /// painting it first (a box closed while its paint is pending upsets libgdiplus).</summary>
+        /// <summary>Keeps the text of each message box of this thread once and clicks its first button
+        /// until it closes, painting it first (a box closed while its paint is pending upsets libgdiplus).</summary>
         public static void CerrarMensajes()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
+                if (f.GetType().Name != "MessageBoxForm" || f.InvokeRequired || !f.Visible) continue;
                 lock (vistos)
                 {
                     vistos.RemoveAll(v => v.IsDisposed);
@@ -196,6 +196,10 @@ namespace WinN8N.Tests
             var hilo = new Thread(() =>
             {
                 contextoUI = new WindowsFormsSynchronizationContext();
+                // Mono's message loops would otherwise put back the context this thread had before (none)
+                // when they end, and later awaits would go on in the thread pool.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(contextoUI);
                 var cerrador = new System.Windows.Forms.Timer { Interval = 150 };
                 cerrador.Tick += (s, e) => CerrarMensajes();
                 cerrador.Start();
