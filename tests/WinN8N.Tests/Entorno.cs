@@ -208,7 +208,7 @@ namespace WinN8N.Tests
             }) { IsBackground = true };
             hilo.SetApartmentState(ApartmentState.STA);
             hilo.Start();
-            listo.Wait();
+            if (!listo.Wait(60000)) throw new TimeoutException("El hilo de la interfaz no arrancó");
             return contextoUI;
         }
 
