@@ -78,19 +78,13 @@ namespace WinN8N.Tests
 
         public static void Config(params string[] lineas) => File.WriteAllLines(Ruta("config.ini"), lineas);
 
-        public static string Sh(string comando)
+        public static void Sh(string comando)
         {
             var psi = new ProcessStartInfo("bash", "-c \"" + comando.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("$", "\\$") + "\"")
             {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
+                UseShellExecute = false
             };
-            using (var p = Process.Start(psi))
-            {
-                string salida = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return salida.Trim();
-            }
+            using (var p = Process.Start(psi)) p.WaitForExit();
         }
 
         /// <summary>npm-cli.js: this machine's npm, or a script that prints two lines and records its arguments in npm-args.txt of its working folder.</summary>
@@ -165,7 +159,7 @@ namespace WinN8N.Tests
         }
 
         /// <summary>Runs accion on a new UI thread, with message boxes answered; alTick runs on each tick.</summary>
-        public static void EnHilo(Action accion, Action alTick = null, int segundos = 90)
+        public static void EnHilo(Action accion, Action alTick = null)
         {
             ContextoUI();
             Exception error = null;
@@ -181,7 +175,7 @@ namespace WinN8N.Tests
             hilo.SetApartmentState(ApartmentState.STA);
             lock (Mensajes) Mensajes.Clear();
             hilo.Start();
-            if (!hilo.Join(segundos * 1000)) throw new TimeoutException("El hilo de la interfaz no terminó");
+            if (!hilo.Join(90000)) throw new TimeoutException("El hilo de la interfaz no terminó");
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
@@ -213,7 +207,7 @@ namespace WinN8N.Tests
         }
 
         /// <summary>Runs cuerpo on the UI thread, with message boxes answered.</summary>
-        public static void EnUI(Func<Task> cuerpo, int segundos = 90)
+        public static void EnUI(Func<Task> cuerpo)
         {
             Exception error = null;
             var fin = new ManualResetEventSlim();
@@ -228,7 +222,7 @@ namespace WinN8N.Tests
                 catch (Exception ex) { error = ex; }
                 fin.Set();
             }, null);
-            if (!fin.Wait(segundos * 1000)) throw new TimeoutException("La prueba no terminó en el hilo de la interfaz");
+            if (!fin.Wait(90000)) throw new TimeoutException("La prueba no terminó en el hilo de la interfaz");
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
