@@ -632,10 +632,11 @@ namespace WinN8N
                         // status text, so only the latest line shows.
                         proc.WaitForExit();
                         npmProcess = null;
+                        if (proc.ExitCode != 0) throw new Exception(i18n.installationError);
                     }
                 });
-                // This is reached whenever npm exits, whatever its exit code. Only an exception,
-                // such as node.exe failing to start, leaves "installed" unset.
+                // This is reached when npm exits without error. An exception, such as node.exe
+                // failing to start or npm failing, leaves "installed" unset.
                 ConfigHelper.EscribirConfig("installed", "true");
                 lblStatus.Visible = false;
                 progressBar.Visible = false;

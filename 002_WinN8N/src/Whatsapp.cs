@@ -358,9 +358,13 @@ namespace WinN8N
                     nodeProcess.StartInfo.RedirectStandardError = true;
                     nodeProcess.StartInfo.EnvironmentVariables["PATH"] = Path.Combine(exePath, "nodejs") + ";" + Environment.GetEnvironmentVariable("PATH");
                     nodeProcess.Start();
+                    // npm's output is read and dropped, so npm never blocks on a full pipe.
+                    nodeProcess.BeginOutputReadLine();
+                    nodeProcess.BeginErrorReadLine();
                     nodeProcess.WaitForExit();
+                    if (nodeProcess.ExitCode != 0) throw new Exception(i18n.installationError);
                 });
-                // The installed flag is written once the npm process has exited.
+                // The installed flag is written once the npm process has exited without error.
                 ConfigHelper.EscribirConfig("wainstalled", "true");
                 MessageBox.Show(this, i18n.installationCompleteWhatsapp, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -587,7 +591,11 @@ namespace WinN8N
                     nodeProcess.StartInfo.RedirectStandardError = true;
                     nodeProcess.StartInfo.EnvironmentVariables["PATH"] = Path.Combine(exePath, "nodejs") + ";" + Environment.GetEnvironmentVariable("PATH");
                     nodeProcess.Start();
+                    // npm's output is read and dropped, so npm never blocks on a full pipe.
+                    nodeProcess.BeginOutputReadLine();
+                    nodeProcess.BeginErrorReadLine();
                     nodeProcess.WaitForExit();
+                    if (nodeProcess.ExitCode != 0) throw new Exception(i18n.installationError);
                 });
                 ConfigHelper.EscribirConfig("wainstalled", "true");
                 MessageBox.Show(this, i18n.whatsappReinstalled, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);

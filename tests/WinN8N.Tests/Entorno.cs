@@ -87,7 +87,8 @@ namespace WinN8N.Tests
             using (var p = Process.Start(psi)) p.WaitForExit();
         }
 
-        /// <summary>npm-cli.js: this machine's npm, or a script that prints two lines and records its arguments in npm-args.txt of its working folder.</summary>
+        /// <summary>npm-cli.js: this machine's npm, or a script that prints two lines and records its arguments in npm-args.txt of its working folder;
+        /// with npm-falla there, it then prints more than a pipe holds and fails.</summary>
         public static void Npm(bool real)
         {
             string npm = Ruta("nodejs", "node_modules", "npm");
@@ -100,7 +101,8 @@ namespace WinN8N.Tests
             Directory.CreateDirectory(Path.Combine(npm, "bin"));
             File.WriteAllText(Path.Combine(npm, "bin", "npm-cli.js"),
                 "console.log('added 1 package'); console.error('npm warn falso');\n" +
-                "require('fs').writeFileSync('npm-args.txt', process.argv.slice(2).join(' '));\n");
+                "require('fs').writeFileSync('npm-args.txt', process.argv.slice(2).join(' '));\n" +
+                "if (require('fs').existsSync('npm-falla')) { for (let i = 0; i < 1000; i++) console.log('npm error ' + 'x'.repeat(70)); process.exitCode = 1; }\n");
         }
 
         /// <summary>app/node_modules/n8n/bin/n8n: records its environment in env.json beside it and keeps running, without the "accessible" line.</summary>

@@ -52,6 +52,13 @@ namespace WinN8N.Tests
                 Clic(f, "actualizarN8NToolStripMenuItem_Click");
                 await Esperar(() => CantidadMensajes == 2);
                 Assert.Equal("install n8n@next", File.ReadAllText(args));
+
+                // npm fails: no success is shown.
+                File.WriteAllText(Ruta("app", "npm-falla"), "");
+                Clic(f, "actualizarN8NToolStripMenuItem_Click");
+                await Esperar(() => CantidadMensajes == 3);
+                File.Delete(Ruta("app", "npm-falla"));
+                Assert.Equal("Error durante la instalación.", Mensaje(2));
                 f.Dispose();
             });
         }

@@ -130,18 +130,33 @@ namespace WinN8N.Tests
                 var w = new Whatsapp();
                 w.Show();
                 Assert.True(Campo<Button>(w, "button1").Visible);
+                // npm fails after more output than a pipe holds: an error, and nothing is marked.
+                string falla = Path.Combine(Api, "npm-falla");
+                File.WriteAllText(falla, "");
                 Clic(w, "button1_Click");
                 await Esperar(() => CantidadMensajes == 1);
-                Assert.Equal("Instalación de la API de Whatsapp completada.", Mensaje(0));
+                Assert.Equal("Error: Error durante la instalación.", Mensaje(0));
+                Assert.Null(ConfigHelper.LeerConfig("wainstalled"));
+                Assert.True(Campo<Button>(w, "button1").Enabled);
+
+                File.Delete(falla);
+                Clic(w, "button1_Click");
+                await Esperar(() => CantidadMensajes == 2);
+                Assert.Equal("Instalación de la API de Whatsapp completada.", Mensaje(1));
                 Assert.Equal("true", ConfigHelper.LeerConfig("wainstalled"));
                 Assert.Equal("install", File.ReadAllText(args));
                 Assert.True(Campo<GroupBox>(w, "groupBox").Enabled);
 
                 File.Delete(args);
                 Clic(w, "btnReinstall_Click");
-                await Esperar(() => CantidadMensajes == 2);
-                Assert.Equal("API de Whatsapp reinstalada.", Mensaje(1));
+                await Esperar(() => CantidadMensajes == 3);
+                Assert.Equal("API de Whatsapp reinstalada.", Mensaje(2));
                 Assert.Equal("install", File.ReadAllText(args));
+
+                File.WriteAllText(falla, "");
+                Clic(w, "btnReinstall_Click");
+                await Esperar(() => CantidadMensajes == 4);
+                Assert.Equal("Error: Error durante la instalación.", Mensaje(3));
                 w.Dispose();
             });
         }
