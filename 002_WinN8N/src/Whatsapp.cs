@@ -158,8 +158,8 @@ namespace WinN8N
             // Guardar archivo actualizado
             File.WriteAllLines(envFilePath, envLines);
 
-            // Stays disabled until the server prints its ready line, the process exits, or the
-            // stop branch re-enables it.
+            // Stays disabled until the server prints its ready line, the process exits, the start
+            // fails, or the stop branch re-enables it.
             cmdWAServerbtn.Enabled = false;
 
             // Starting needs the box checked and no running instance. A check while an instance is
@@ -273,9 +273,9 @@ namespace WinN8N
                 }
                 catch (Exception ex)
                 {
-                    cmdWAServerbtn.Enabled = false;
+                    cmdWAServerbtn.Enabled = true;
                     cmdWAServerbtn.Text = i18n.start;
-                    progressBar.Visible = true;
+                    progressBar.Visible = false;
                     showSwagger.Visible = false;
                     MessageBox.Show(this, "Error: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -469,8 +469,9 @@ namespace WinN8N
             pictureBoxQR.Visible = true;
             txtWaitQR.Visible = true;
 
-            Uri uri = new Uri(txtWaHost.Text);
-            string apiUrl = uri.GetLeftPart(UriPartial.Authority);
+            // The session is asked of the API server on its port; the webhook URL is where that
+            // server sends its events.
+            string apiUrl = "http://localhost:" + txtWaPort.Text;
 
             string waSession = ConfigHelper.LeerConfig("wasession");
             string apiKey = txtApiKey.Text;

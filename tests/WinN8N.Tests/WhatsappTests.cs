@@ -79,12 +79,38 @@ namespace WinN8N.Tests
                 Assert.Equal("Error al iniciar la sesión: Forbidden", Mensaje(2));
                 Assert.Null(ConfigHelper.LeerConfig("wasession"));
 
+                // A webhook on another service, such as n8n: the session is still asked of the API on its port.
+                using (var n8n = new ServidorHttp(ruta => Tuple.Create(404, "")))
+                {
+                    clave.Text = "clave";
+                    host.Text = n8n.Url + "/webhook/whatsapp";
+                    Clic(w, "btnQRcode_Click");
+                    await Esperar(() => CantidadMensajes == 4);
+                    Assert.StartsWith("Sesión iniciada: {\"success\":true", Mensaje(3));
+                    Assert.Empty(n8n.Pedidos);
+                }
+
                 var npm = Campo<Process>(w, "nodeProcess");
                 boton.Checked = false;
                 Assert.Contains("Proceso detenido.", Mensajes);
                 await Esperar(() => npm.HasExited && !Escucha(3123));
                 await Esperar(() => boton.Enabled);
                 Assert.True(host.Enabled);
+
+                // The bundled node is missing: an error, and the toggle can be used again.
+                string node = Ruta("nodejs", "node.exe");
+                File.Move(node, node + ".aparte");
+                try
+                {
+                    boton.Checked = true;
+                    Assert.StartsWith("Error: ", Mensaje(CantidadMensajes - 1));
+                    Assert.True(boton.Enabled);
+                    Assert.False(Campo<ProgressBar>(w, "progressBar").Visible);
+                }
+                finally
+                {
+                    File.Move(node + ".aparte", node);
+                }
                 w.Dispose();
             });
         }
