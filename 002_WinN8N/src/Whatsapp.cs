@@ -193,7 +193,9 @@ namespace WinN8N
                     // Capturar salida estándar
                     nodeProcess.OutputDataReceived += (s, args) =>
                     {
-                        if (args.Data != null)
+                        // The server outlives a closed dialog, whose window can no longer be
+                        // invoked.
+                        if (args.Data != null && IsHandleCreated)
                         {
                             this.Invoke((MethodInvoker)(() =>
                             {
@@ -218,7 +220,7 @@ namespace WinN8N
                     // Capturar errores estándar
                     nodeProcess.ErrorDataReceived += (s, args) =>
                     {
-                        if (args.Data != null)
+                        if (args.Data != null && IsHandleCreated)
                         {
                             this.Invoke((MethodInvoker)(() =>
                             {
@@ -233,6 +235,7 @@ namespace WinN8N
                     // EnableRaisingEvents must be true before Start, or Exited never fires.
                     nodeProcess.Exited += (s, args) =>
                     {
+                        if (!IsHandleCreated) return;
                         // Actualizar el checkbox si el programa node.exe se cierra
                         this.Invoke((MethodInvoker)(() =>
                         {
