@@ -247,6 +247,13 @@ namespace WinN8N
                             // Verifica si el cierre fue inesperado (por ejemplo, si no se desactivó el checkbox manualmente)
                             if (cmdWAServerbtn.Checked)
                             {
+                                // Unchecked without its handler, which would look for the server
+                                // that is already gone.
+                                cmdWAServerbtn.CheckedChanged -= checkBox1_CheckedChanged;
+                                cmdWAServerbtn.Checked = false;
+                                cmdWAServerbtn.CheckedChanged += checkBox1_CheckedChanged;
+                                cmdWAServerbtn.Text = i18n.start;
+                                txtWaHost.Enabled = txtWaPort.Enabled = txtApiKey.Enabled = true;
                                 MessageBox.Show(this, i18n.whatsappUnspectedClose, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }));
