@@ -94,13 +94,16 @@ namespace WinN8N
             // This matches any node.exe whose command line contains both "n8n" and "start",
             // wherever it was launched from. CommandLine can be null for processes the query
             // cannot read, hence the null check.
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT CommandLine FROM Win32_Process WHERE Name = 'node.exe'");
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT CommandLine FROM Win32_Process WHERE Name = 'node.exe'"))
+            using (ManagementObjectCollection procesos = searcher.Get())
             {
-                string cmdLine = obj["CommandLine"]?.ToString();
-                if (cmdLine != null && cmdLine.Contains("n8n") && cmdLine.Contains("start"))
+                foreach (ManagementObject obj in procesos)
                 {
-                    return true;
+                    string cmdLine = obj["CommandLine"]?.ToString();
+                    if (cmdLine != null && cmdLine.Contains("n8n") && cmdLine.Contains("start"))
+                    {
+                        return true;
+                    }
                 }
             }
             return false;
@@ -566,9 +569,11 @@ namespace WinN8N
         private void txtWebhookUrl_KeyDown(object sender, KeyEventArgs e)
         {
             int lastColonIndex = txtWebhookUrl.Text.LastIndexOf(':') + 1;
-            if (txtWebhookUrl.SelectionStart >= lastColonIndex ||
+            // With no colon there is no port to keep, and every key goes through.
+            if (lastColonIndex > 0 &&
+                (txtWebhookUrl.SelectionStart >= lastColonIndex ||
                 (txtWebhookUrl.SelectionStart < lastColonIndex &&
-                 txtWebhookUrl.SelectionStart + txtWebhookUrl.SelectionLength > lastColonIndex))
+                 txtWebhookUrl.SelectionStart + txtWebhookUrl.SelectionLength > lastColonIndex)))
             {
                 e.SuppressKeyPress = true;
             }

@@ -51,15 +51,17 @@ namespace WinN8N
         /// </summary>
         private bool IsWhatsappApiRunning()
         {
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(
-                "SELECT CommandLine FROM Win32_Process WHERE Name = 'node.exe'");
-
-            foreach (ManagementObject mo in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(
+                "SELECT CommandLine FROM Win32_Process WHERE Name = 'node.exe'"))
+            using (ManagementObjectCollection procesos = searcher.Get())
             {
-                string commandLine = mo["CommandLine"]?.ToString();
-                if (commandLine != null && commandLine.Contains("whatsapp-api"))
+                foreach (ManagementObject mo in procesos)
                 {
-                    return true;
+                    string commandLine = mo["CommandLine"]?.ToString();
+                    if (commandLine != null && commandLine.Contains("whatsapp-api"))
+                    {
+                        return true;
+                    }
                 }
             }
 
@@ -398,7 +400,7 @@ namespace WinN8N
         private void showSwagger_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Leer el host de la url
-            Uri uri = new Uri("http://localhost:3000");
+            Uri uri = new Uri("http://localhost:" + txtWaPort.Text);
             string soloHost = uri.GetLeftPart(UriPartial.Authority);
             Process.Start(soloHost + "/api-docs"); // Abrir el Swagger en el navegador predeterminado
 
@@ -461,10 +463,9 @@ namespace WinN8N
             try
             {
                 byte[] imageBytes = Convert.FromBase64String(base64String);
-                using (MemoryStream ms = new MemoryStream(imageBytes))
-                {
-                    return Image.FromStream(ms);
-                }
+                // The image reads its stream for as long as it lives, so the stream stays open.
+                MemoryStream ms = new MemoryStream(imageBytes);
+                return Image.FromStream(ms);
             }
             catch (Exception ex)
             {

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string query;
 
@@ -16,10 +16,10 @@ namespace System.Management
             query = queryString;
         }
 
-        public IEnumerable<ManagementObject> Get()
+        public ManagementObjectCollection Get()
         {
             Match nombre = Regex.Match(query, @"FROM\s+Win32_Process\s+WHERE\s+Name\s*=\s*'([^']*)'", RegexOptions.IgnoreCase);
-            var resultado = new List<ManagementObject>();
+            var resultado = new ManagementObjectCollection();
             foreach (string dir in Directory.GetDirectories("/proc"))
             {
                 uint pid;
@@ -39,6 +39,17 @@ namespace System.Management
                 resultado.Add(new ManagementObject(pid, argv[0].Length == 0 ? null : string.Join(" ", argv)));
             }
             return resultado;
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
+    {
+        public void Dispose()
+        {
         }
     }
 
