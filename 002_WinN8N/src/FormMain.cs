@@ -119,7 +119,7 @@ namespace WinN8N
             }
         }
 
-        private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void WinN8N_TrayIcon_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             this.Show();
             this.WindowState = FormWindowState.Normal;
@@ -181,7 +181,7 @@ namespace WinN8N
         /// This runs for both check and uncheck. The settings are saved before either branch, so a
         /// stop also persists the current field values.
         /// </summary>
-        private async void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private async void cmdServerBtn_CheckedChanged(object sender, EventArgs e)
         {
             ConfigHelper.EscribirConfig("WEBHOOK_URL", txtWebhookUrl.Text);
             ConfigHelper.EscribirConfig("N8N_PORT", txtPortNumber.Text);
@@ -464,7 +464,7 @@ namespace WinN8N
             }
         }
 
-        private void textBox1_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtPortNumber_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only digits and control characters are let through. Ctrl+V is a control character,
             // so pasted text is not filtered, and no range check is made.
@@ -488,7 +488,7 @@ namespace WinN8N
             !string.IsNullOrWhiteSpace(txtWebhookUrl.Text);
         }
 
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void txtPortNumber_TextChanged(object sender, EventArgs e)
         {
             string nuevoPuerto = txtPortNumber.Text;
             string baseUrl = txtWebhookUrl.Text;
@@ -554,7 +554,7 @@ namespace WinN8N
 
 
 
-            // Setting Checked below raises checkBox1_CheckedChanged, which runs the start branch
+            // Setting Checked below raises cmdServerBtn_CheckedChanged, which runs the start branch
             // with the values loaded above.
             if (IsServerRunning())
             {
@@ -811,7 +811,7 @@ namespace WinN8N
             WinN8N_TrayIcon.Icon = (System.Drawing.Icon)resources.GetObject("WinN8N_TrayIcon.Icon");
             WinN8N_TrayIcon.Text = "Winn8n";
             WinN8N_TrayIcon.Visible = true;
-            WinN8N_TrayIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(notifyIcon1_MouseDoubleClick);
+            WinN8N_TrayIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(WinN8N_TrayIcon_MouseDoubleClick);
             // 
             // menuStrip1
             // 
@@ -953,7 +953,7 @@ namespace WinN8N
             cmdServerBtn.Text = "Iniciar";
             cmdServerBtn.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             cmdServerBtn.UseVisualStyleBackColor = true;
-            cmdServerBtn.CheckedChanged += new System.EventHandler(checkBox1_CheckedChanged);
+            cmdServerBtn.CheckedChanged += new System.EventHandler(cmdServerBtn_CheckedChanged);
             // 
             // txtWebhookUrl
             // 
@@ -1012,8 +1012,8 @@ namespace WinN8N
             txtPortNumber.Size = new System.Drawing.Size(45, 22);
             txtPortNumber.TabIndex = 1;
             txtPortNumber.Text = "5678";
-            txtPortNumber.TextChanged += new System.EventHandler(textBox1_TextChanged);
-            txtPortNumber.KeyPress += new System.Windows.Forms.KeyPressEventHandler(textBox1_KeyPress);
+            txtPortNumber.TextChanged += new System.EventHandler(txtPortNumber_TextChanged);
+            txtPortNumber.KeyPress += new System.Windows.Forms.KeyPressEventHandler(txtPortNumber_KeyPress);
             // 
             // groupBox1
             // 

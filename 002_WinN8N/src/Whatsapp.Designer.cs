@@ -125,7 +125,7 @@ namespace WinN8N
             this.cmdWAServerbtn.Text = "Iniciar";
             this.cmdWAServerbtn.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.cmdWAServerbtn.UseVisualStyleBackColor = true;
-            this.cmdWAServerbtn.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.cmdWAServerbtn.CheckedChanged += new System.EventHandler(this.cmdWAServerbtn_CheckedChanged);
             // 
             // txtApiKey
             // 
@@ -249,7 +249,7 @@ namespace WinN8N
             this.generateNewQR.TabIndex = 19;
             this.generateNewQR.Text = "Convertir a QR";
             this.generateNewQR.UseVisualStyleBackColor = true;
-            this.generateNewQR.Click += new System.EventHandler(this.button2_Click);
+            this.generateNewQR.Click += new System.EventHandler(this.generateNewQR_Click);
             // 
             // base64qr
             // 

@@ -134,7 +134,7 @@ namespace WinN8N
         /// is rewritten before branching, so edits are saved even when stopping. The file must
         /// exist, because ReadAllLines throws otherwise.
         /// </summary>
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void cmdWAServerbtn_CheckedChanged(object sender, EventArgs e)
         {
             // Obtener la ruta de ejecución
             string exePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
@@ -251,9 +251,9 @@ namespace WinN8N
                             {
                                 // Unchecked without its handler, which would look for the server
                                 // that is already gone.
-                                cmdWAServerbtn.CheckedChanged -= checkBox1_CheckedChanged;
+                                cmdWAServerbtn.CheckedChanged -= cmdWAServerbtn_CheckedChanged;
                                 cmdWAServerbtn.Checked = false;
-                                cmdWAServerbtn.CheckedChanged += checkBox1_CheckedChanged;
+                                cmdWAServerbtn.CheckedChanged += cmdWAServerbtn_CheckedChanged;
                                 cmdWAServerbtn.Text = i18n.start;
                                 txtWaHost.Enabled = txtWaPort.Enabled = txtApiKey.Enabled = true;
                                 MessageBox.Show(this, i18n.whatsappUnspectedClose, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -555,7 +555,7 @@ namespace WinN8N
         }
 
 
-        private void button2_Click(object sender, EventArgs e)
+        private void generateNewQR_Click(object sender, EventArgs e)
         {
             // The pasted text is encoded as-is into a new QR code.
             string qr = base64qr.Text;

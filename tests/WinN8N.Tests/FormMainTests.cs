@@ -139,8 +139,8 @@ namespace WinN8N.Tests
                 var boton = Campo<CheckBox>(f, "cmdServerBtn");
                 var letra = new KeyPressEventArgs('a');
                 var digito = new KeyPressEventArgs('7');
-                Llamar(f, "textBox1_KeyPress", puerto, letra);
-                Llamar(f, "textBox1_KeyPress", puerto, digito);
+                Llamar(f, "txtPortNumber_KeyPress", puerto, letra);
+                Llamar(f, "txtPortNumber_KeyPress", puerto, digito);
                 Assert.True(letra.Handled);
                 Assert.False(digito.Handled);
 
@@ -210,7 +210,7 @@ namespace WinN8N.Tests
                 Assert.True(cierre.Cancel);
                 Assert.False(f.Visible);
 
-                Llamar(f, "notifyIcon1_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Llamar(f, "WinN8N_TrayIcon_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
                 Assert.True(f.Visible);
                 Assert.Equal(FormWindowState.Normal, f.WindowState);
 

@@ -218,7 +218,7 @@ namespace WinN8N.Tests
                 Assert.Equal("hola 123", Decodificar(imagen));
 
                 Campo<RichTextBox>(w, "base64qr").Text = "texto pegado";
-                Clic(w, "button2_Click");
+                Clic(w, "generateNewQR_Click");
                 Assert.Equal("texto pegado", Decodificar(Campo<PictureBox>(w, "pictureBoxQR").Image));
 
                 using (var png = new MemoryStream())
