@@ -35,10 +35,10 @@ namespace WinN8N
         private ToolStripMenuItem registrarTelegramWebhookToolStripMenuItem;
         private ToolStripMenuItem registrarWebhookToolStripMenuItem;
         private GroupBox groupBox1;
-        private PictureBox pictureBox1;
+        private PictureBox pictureBoxN8N;
         private Label lblDisclimer;
         private Label lblWhatIs;
-        private LinkLabel linkLabel1;
+        private LinkLabel n8nWebsite;
         private ToolStripMenuItem whatsappToolStripMenuItem;
         private ToolStripMenuItem serverNoOficialToolStripMenuItem;
         private ProgressBar progressBar;
@@ -791,17 +791,17 @@ namespace WinN8N
             groupBox1 = new System.Windows.Forms.GroupBox();
             richTextOutput = new System.Windows.Forms.RichTextBox();
             chkExecuteCommand = new System.Windows.Forms.CheckBox();
-            pictureBox1 = new System.Windows.Forms.PictureBox();
+            pictureBoxN8N = new System.Windows.Forms.PictureBox();
             ngrokUrl = new System.Windows.Forms.LinkLabel();
             progressBar = new System.Windows.Forms.ProgressBar();
             lblDisclimer = new System.Windows.Forms.Label();
             lblWhatIs = new System.Windows.Forms.Label();
-            linkLabel1 = new System.Windows.Forms.LinkLabel();
+            n8nWebsite = new System.Windows.Forms.LinkLabel();
             lblStatus = new System.Windows.Forms.Label();
             donateBtn = new System.Windows.Forms.PictureBox();
             menuStrip1.SuspendLayout();
             groupBox1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)pictureBox1).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)pictureBoxN8N).BeginInit();
             ((System.ComponentModel.ISupportInitialize)donateBtn).BeginInit();
             SuspendLayout();
             // 
@@ -1020,7 +1020,7 @@ namespace WinN8N
             groupBox1.BackColor = System.Drawing.Color.White;
             groupBox1.Controls.Add(richTextOutput);
             groupBox1.Controls.Add(chkExecuteCommand);
-            groupBox1.Controls.Add(pictureBox1);
+            groupBox1.Controls.Add(pictureBoxN8N);
             groupBox1.Controls.Add(txtPortNumber);
             groupBox1.Controls.Add(cmdServerBtn);
             groupBox1.Controls.Add(txtWebhookUrl);
@@ -1059,15 +1059,15 @@ namespace WinN8N
             chkExecuteCommand.Text = "Habilitar executeCommand";
             chkExecuteCommand.UseVisualStyleBackColor = true;
             // 
-            // pictureBox1
+            // pictureBoxN8N
             // 
-            pictureBox1.Image = WinN8N.Properties.Resources.n8nlogo;
-            pictureBox1.Location = new System.Drawing.Point(10, 78);
-            pictureBox1.Name = "pictureBox1";
-            pictureBox1.Size = new System.Drawing.Size(48, 48);
-            pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            pictureBox1.TabIndex = 11;
-            pictureBox1.TabStop = false;
+            pictureBoxN8N.Image = WinN8N.Properties.Resources.n8nlogo;
+            pictureBoxN8N.Location = new System.Drawing.Point(10, 78);
+            pictureBoxN8N.Name = "pictureBoxN8N";
+            pictureBoxN8N.Size = new System.Drawing.Size(48, 48);
+            pictureBoxN8N.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            pictureBoxN8N.TabIndex = 11;
+            pictureBoxN8N.TabStop = false;
             // 
             // ngrokUrl
             // 
@@ -1108,16 +1108,16 @@ namespace WinN8N
             lblWhatIs.TabIndex = 13;
             lblWhatIs.Text = resources.GetString("lblWhatIs.Text");
             // 
-            // linkLabel1
+            // n8nWebsite
             // 
-            linkLabel1.AutoSize = true;
-            linkLabel1.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            linkLabel1.Location = new System.Drawing.Point(9, 486);
-            linkLabel1.Name = "linkLabel1";
-            linkLabel1.Size = new System.Drawing.Size(78, 13);
-            linkLabel1.TabIndex = 14;
-            linkLabel1.TabStop = true;
-            linkLabel1.Text = "https://n8n.io";
+            n8nWebsite.AutoSize = true;
+            n8nWebsite.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            n8nWebsite.Location = new System.Drawing.Point(9, 486);
+            n8nWebsite.Name = "n8nWebsite";
+            n8nWebsite.Size = new System.Drawing.Size(78, 13);
+            n8nWebsite.TabIndex = 14;
+            n8nWebsite.TabStop = true;
+            n8nWebsite.Text = "https://n8n.io";
             // 
             // lblStatus
             // 
@@ -1150,7 +1150,7 @@ namespace WinN8N
             this.ClientSize = new System.Drawing.Size(329, 522);
             this.Controls.Add(donateBtn);
             this.Controls.Add(lblStatus);
-            this.Controls.Add(linkLabel1);
+            this.Controls.Add(n8nWebsite);
             this.Controls.Add(progressBar);
             this.Controls.Add(lblWhatIs);
             this.Controls.Add(lblDisclimer);
@@ -1170,7 +1170,7 @@ namespace WinN8N
             menuStrip1.PerformLayout();
             groupBox1.ResumeLayout(false);
             groupBox1.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)pictureBox1).EndInit();
+            ((System.ComponentModel.ISupportInitialize)pictureBoxN8N).EndInit();
             ((System.ComponentModel.ISupportInitialize)donateBtn).EndInit();
             ResumeLayout(false);
             PerformLayout();

@@ -24,13 +24,13 @@ namespace WinN8N
             this.showSwagger = new System.Windows.Forms.LinkLabel();
             this.cmdWAServerbtn = new System.Windows.Forms.CheckBox();
             this.txtApiKey = new System.Windows.Forms.TextBox();
-            this.label6 = new System.Windows.Forms.Label();
+            this.lblApiKey = new System.Windows.Forms.Label();
             this.txtWaPort = new System.Windows.Forms.TextBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.lblApiAuthor = new System.Windows.Forms.Label();
             this.txtWaHost = new System.Windows.Forms.TextBox();
             this.lblPuerto = new System.Windows.Forms.Label();
             this.lblBaseWebhook = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnInstall = new System.Windows.Forms.Button();
             this.progressBar = new System.Windows.Forms.ProgressBar();
             this.btnQRcode = new System.Windows.Forms.Button();
             this.pictureBoxQR = new System.Windows.Forms.PictureBox();
@@ -53,9 +53,9 @@ namespace WinN8N
             this.groupBox.Controls.Add(this.showSwagger);
             this.groupBox.Controls.Add(this.cmdWAServerbtn);
             this.groupBox.Controls.Add(this.txtApiKey);
-            this.groupBox.Controls.Add(this.label6);
+            this.groupBox.Controls.Add(this.lblApiKey);
             this.groupBox.Controls.Add(this.txtWaPort);
-            this.groupBox.Controls.Add(this.label3);
+            this.groupBox.Controls.Add(this.lblApiAuthor);
             this.groupBox.Controls.Add(this.txtWaHost);
             this.groupBox.Controls.Add(this.lblPuerto);
             this.groupBox.Controls.Add(this.lblBaseWebhook);
@@ -135,14 +135,14 @@ namespace WinN8N
             this.txtApiKey.TabIndex = 18;
             this.txtApiKey.UseSystemPasswordChar = true;
             // 
-            // label6
+            // lblApiKey
             // 
-            this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(9, 74);
-            this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(44, 13);
-            this.label6.TabIndex = 17;
-            this.label6.Text = "Api Key";
+            this.lblApiKey.AutoSize = true;
+            this.lblApiKey.Location = new System.Drawing.Point(9, 74);
+            this.lblApiKey.Name = "lblApiKey";
+            this.lblApiKey.Size = new System.Drawing.Size(44, 13);
+            this.lblApiKey.TabIndex = 17;
+            this.lblApiKey.Text = "Api Key";
             // 
             // txtWaPort
             // 
@@ -152,15 +152,15 @@ namespace WinN8N
             this.txtWaPort.TabIndex = 16;
             this.txtWaPort.Text = "3000";
             // 
-            // label3
+            // lblApiAuthor
             // 
-            this.label3.AutoSize = true;
-            this.label3.ForeColor = System.Drawing.SystemColors.ControlDark;
-            this.label3.Location = new System.Drawing.Point(6, 16);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(106, 13);
-            this.label3.TabIndex = 0;
-            this.label3.Text = "(API by jsmithdev)";
+            this.lblApiAuthor.AutoSize = true;
+            this.lblApiAuthor.ForeColor = System.Drawing.SystemColors.ControlDark;
+            this.lblApiAuthor.Location = new System.Drawing.Point(6, 16);
+            this.lblApiAuthor.Name = "lblApiAuthor";
+            this.lblApiAuthor.Size = new System.Drawing.Size(106, 13);
+            this.lblApiAuthor.TabIndex = 0;
+            this.lblApiAuthor.Text = "(API by jsmithdev)";
             // 
             // txtWaHost
             // 
@@ -188,15 +188,15 @@ namespace WinN8N
             this.lblBaseWebhook.TabIndex = 14;
             this.lblBaseWebhook.Text = "Base Webhook Url";
             // 
-            // button1
+            // btnInstall
             // 
-            this.button1.Location = new System.Drawing.Point(12, 16);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(306, 23);
-            this.button1.TabIndex = 14;
-            this.button1.Text = "Instalar";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnInstall.Location = new System.Drawing.Point(12, 16);
+            this.btnInstall.Name = "btnInstall";
+            this.btnInstall.Size = new System.Drawing.Size(306, 23);
+            this.btnInstall.TabIndex = 14;
+            this.btnInstall.Text = "Instalar";
+            this.btnInstall.UseVisualStyleBackColor = true;
+            this.btnInstall.Click += new System.EventHandler(this.btnInstall_Click);
             // 
             // progressBar
             // 
@@ -298,7 +298,7 @@ namespace WinN8N
             this.Controls.Add(this.pictureBoxQR);
             this.Controls.Add(this.btnQRcode);
             this.Controls.Add(this.progressBar);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnInstall);
             this.Controls.Add(this.groupBox);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -318,13 +318,13 @@ namespace WinN8N
         private System.Windows.Forms.GroupBox groupBox;
         private System.Windows.Forms.CheckBox cmdWAServerbtn;
         private System.Windows.Forms.TextBox txtApiKey;
-        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label lblApiKey;
         private System.Windows.Forms.TextBox txtWaPort;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lblApiAuthor;
         private System.Windows.Forms.TextBox txtWaHost;
         private System.Windows.Forms.Label lblPuerto;
         private System.Windows.Forms.Label lblBaseWebhook;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnInstall;
         private System.Windows.Forms.ProgressBar progressBar;
         private System.Windows.Forms.LinkLabel showSwagger;
         private System.Windows.Forms.Button btnQRcode;

@@ -320,7 +320,7 @@ namespace WinN8N
 
             if (waInstalled == "true")
             {
-                button1.Visible = false; // Ocultar el botón de instalar
+                btnInstall.Visible = false; // Ocultar el botón de instalar
                 groupBox.Visible = true; // Mostrar el groupBox
                 groupBox.Enabled = true; // Habilitar los controles
             }
@@ -345,9 +345,9 @@ namespace WinN8N
                     txtApiKey.Text = line.Substring("API_KEY=".Length); // Api key
             }
         }
-        private async void button1_Click(object sender, EventArgs e)
+        private async void btnInstall_Click(object sender, EventArgs e)
         {
-            button1.Enabled = false;
+            btnInstall.Enabled = false;
             progressBar.Visible = true;
             try
             {
@@ -385,7 +385,7 @@ namespace WinN8N
             catch (Exception ex)
             {
                 progressBar.Visible = true;
-                button1.Enabled = true;
+                btnInstall.Enabled = true;
                 groupBox.Enabled = false;
                 MessageBox.Show(this, "Error: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

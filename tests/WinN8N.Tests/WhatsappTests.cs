@@ -155,18 +155,18 @@ namespace WinN8N.Tests
             {
                 var w = new Whatsapp();
                 w.Show();
-                Assert.True(Campo<Button>(w, "button1").Visible);
+                Assert.True(Campo<Button>(w, "btnInstall").Visible);
                 // npm fails after more output than a pipe holds: an error, and nothing is marked.
                 string falla = Path.Combine(Api, "npm-falla");
                 File.WriteAllText(falla, "");
-                Clic(w, "button1_Click");
+                Clic(w, "btnInstall_Click");
                 await Esperar(() => CantidadMensajes == 1);
                 Assert.Equal("Error: Error durante la instalación.", Mensaje(0));
                 Assert.Null(ConfigHelper.LeerConfig("wainstalled"));
-                Assert.True(Campo<Button>(w, "button1").Enabled);
+                Assert.True(Campo<Button>(w, "btnInstall").Enabled);
 
                 File.Delete(falla);
-                Clic(w, "button1_Click");
+                Clic(w, "btnInstall_Click");
                 await Esperar(() => CantidadMensajes == 2);
                 Assert.Equal("Instalación de la API de Whatsapp completada.", Mensaje(1));
                 Assert.Equal("true", ConfigHelper.LeerConfig("wainstalled"));
