@@ -188,7 +188,7 @@ namespace WinN8N
             ConfigHelper.EscribirConfig("N8N_DIAGNOSTICS_ENABLED", chkTelemetry.Checked ? "true" : "false");
             ConfigHelper.EscribirConfig("N8N_COMMUNITY_PACKAGES_ALLOW_TOOL_USAGE", chkCautionFullAccess.Checked ? "true" : "false");
 
-            string ngrokAuthThoken = ConfigHelper.LeerConfig("NGROK_AUTHTOKEN");
+            string ngrokAuthToken = ConfigHelper.LeerConfig("NGROK_AUTHTOKEN");
 
             string exePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             string nodePath = Path.Combine(exePath, "nodejs", "node.exe");
@@ -241,12 +241,12 @@ namespace WinN8N
                 {
                     // The tunnel is only opened when a token is stored. Without one, the typed
                     // webhook is passed unchanged.
-                    if (string.IsNullOrEmpty(ngrokAuthThoken) == false)
+                    if (string.IsNullOrEmpty(ngrokAuthToken) == false)
                     {
                         ProcessStartInfo authInfo = new ProcessStartInfo
                         {
                             FileName = ngrokScript,
-                            Arguments = "authtoken \"" + ngrokAuthThoken.Replace("\"", "") + "\"",
+                            Arguments = "authtoken \"" + ngrokAuthToken.Replace("\"", "") + "\"",
                             WorkingDirectory = Path.GetDirectoryName(ngrokScript),
                             RedirectStandardOutput = true,
                             RedirectStandardError = true,
