@@ -95,7 +95,7 @@ namespace WinN8N
                     try
                     {
                         // Verifica si está vivo antes de intentar matarlo
-                        Process proc = Process.GetProcessById((int)pid);
+                        Process.GetProcessById((int)pid);
                         Process.Start(new ProcessStartInfo
                         {
                             FileName = "taskkill",
