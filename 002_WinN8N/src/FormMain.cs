@@ -78,7 +78,6 @@ namespace WinN8N
             lblWhatIs.Text = i18n.aboutN8N;
             archivoToolStripMenuItem.Text = i18n.file;
             actualizarToolStripMenuItem.Text = i18n.update;
-            actualizarN8NToolStripMenuItem.Text = i18n.update;
             actualizarWinN8NToolStripMenuItem.Text = i18n.updateProgram;
             actualizarN8NToolStripMenuItem.Text = i18n.updateN8N;
             acercaDeToolStripMenuItem.Text = i18n.about;
@@ -122,7 +121,6 @@ namespace WinN8N
         private void WinN8N_TrayIcon_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             this.Show();
-            this.WindowState = FormWindowState.Normal;
             this.WindowState = FormWindowState.Normal;
         }
 
@@ -364,7 +362,6 @@ namespace WinN8N
                     psi.EnvironmentVariables["N8N_RUNNERS_ENABLED"] = "true";
                     psi.EnvironmentVariables["N8N_DIAGNOSTICS_CONFIG_FRONTEND"] = "";
                     psi.EnvironmentVariables["N8N_DIAGNOSTICS_CONFIG_BACKEND"] = "";
-                    psi.EnvironmentVariables["N8N_RUNNERS_ENABLED"] = "true";
                     psi.EnvironmentVariables["DB_SQLITE_POOL_SIZE"] = "2";
                     psi.EnvironmentVariables["N8N_SKIP_AUTH_ON_OAUTH_CALLBACK"] = "false";
                     psi.EnvironmentVariables["NODES_EXCLUDE"] =  "[" + executeCommand + "]";

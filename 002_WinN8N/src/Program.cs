@@ -46,8 +46,6 @@ namespace WinN8N
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(idioma);
                 Thread.CurrentThread.CurrentCulture = new CultureInfo(idioma);
 
-                Application.EnableVisualStyles();
-                Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new FormMain());
             }
             catch (Exception ex)
