@@ -15,11 +15,6 @@ using Xunit;
 
 namespace WinN8N.Tests
 {
-    /// <summary>
-    /// The test's output folder stands in for the program's: WinN8n.exe and Updater.exe sit in it
-    /// and read its config.ini. Forms run on a thread of their own with a message loop, where a
-    /// timer answers each message box with its first button and keeps its text.
-    /// </summary>
     /// <summary>A local HTTP server on 127.0.0.1 that answers each request with responder(path and query) and keeps the paths.</summary>
     sealed class ServidorHttp : IDisposable
     {
@@ -53,6 +48,11 @@ namespace WinN8N.Tests
         public void Dispose() => listener.Close();
     }
 
+    /// <summary>
+    /// The test's output folder stands in for the program's: WinN8n.exe and Updater.exe sit in it
+    /// and read its config.ini. Forms run on a thread of their own with a message loop, where a
+    /// timer answers each message box with its first button and keeps its text.
+    /// </summary>
     static class Entorno
     {
         public static readonly string Salida = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
