@@ -108,7 +108,7 @@ namespace WinN8N
             return false;
         }
 
-        private void WinN8N_Resize(object sender, EventArgs e)
+        private void FormMain_Resize(object sender, EventArgs e)
         {
             if (WindowState == FormWindowState.Minimized)
             {
@@ -1162,7 +1162,7 @@ namespace WinN8N
             this.Text = "WinN8N";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(FormMain_FormClosing);
             this.Load += new System.EventHandler(FormMain_Load);
-            this.Resize += new System.EventHandler(WinN8N_Resize);
+            this.Resize += new System.EventHandler(FormMain_Resize);
             menuStrip1.ResumeLayout(false);
             menuStrip1.PerformLayout();
             groupBox1.ResumeLayout(false);
