@@ -27,7 +27,7 @@ namespace WinN8N
             this.lblApiKey = new System.Windows.Forms.Label();
             this.txtWaPort = new System.Windows.Forms.TextBox();
             this.lblApiAuthor = new System.Windows.Forms.Label();
-            this.txtWaHost = new System.Windows.Forms.TextBox();
+            this.txtWaWebhook = new System.Windows.Forms.TextBox();
             this.lblPuerto = new System.Windows.Forms.Label();
             this.lblBaseWebhook = new System.Windows.Forms.Label();
             this.btnInstall = new System.Windows.Forms.Button();
@@ -36,7 +36,7 @@ namespace WinN8N
             this.pictureBoxQR = new System.Windows.Forms.PictureBox();
             this.txtWaitQR = new System.Windows.Forms.Label();
             this.generateNewQR = new System.Windows.Forms.Button();
-            this.base64qr = new System.Windows.Forms.RichTextBox();
+            this.txtConvertQr = new System.Windows.Forms.RichTextBox();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.lblConvertQr = new System.Windows.Forms.Label();
             this.btnReinstall = new System.Windows.Forms.Button();
@@ -56,7 +56,7 @@ namespace WinN8N
             this.groupBox.Controls.Add(this.lblApiKey);
             this.groupBox.Controls.Add(this.txtWaPort);
             this.groupBox.Controls.Add(this.lblApiAuthor);
-            this.groupBox.Controls.Add(this.txtWaHost);
+            this.groupBox.Controls.Add(this.txtWaWebhook);
             this.groupBox.Controls.Add(this.lblPuerto);
             this.groupBox.Controls.Add(this.lblBaseWebhook);
             this.groupBox.Enabled = false;
@@ -162,13 +162,13 @@ namespace WinN8N
             this.lblApiAuthor.TabIndex = 0;
             this.lblApiAuthor.Text = "(API by jsmithdev)";
             // 
-            // txtWaHost
+            // txtWaWebhook
             // 
-            this.txtWaHost.Location = new System.Drawing.Point(11, 49);
-            this.txtWaHost.Name = "txtWaHost";
-            this.txtWaHost.Size = new System.Drawing.Size(242, 22);
-            this.txtWaHost.TabIndex = 13;
-            this.txtWaHost.Text = "http://localhost:3000/localCallbackExample";
+            this.txtWaWebhook.Location = new System.Drawing.Point(11, 49);
+            this.txtWaWebhook.Name = "txtWaWebhook";
+            this.txtWaWebhook.Size = new System.Drawing.Size(242, 22);
+            this.txtWaWebhook.TabIndex = 13;
+            this.txtWaWebhook.Text = "http://localhost:3000/localCallbackExample";
             // 
             // lblPuerto
             // 
@@ -251,15 +251,15 @@ namespace WinN8N
             this.generateNewQR.UseVisualStyleBackColor = true;
             this.generateNewQR.Click += new System.EventHandler(this.generateNewQR_Click);
             // 
-            // base64qr
+            // txtConvertQr
             // 
-            this.base64qr.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.base64qr.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.base64qr.Location = new System.Drawing.Point(13, 259);
-            this.base64qr.Name = "base64qr";
-            this.base64qr.Size = new System.Drawing.Size(111, 89);
-            this.base64qr.TabIndex = 20;
-            this.base64qr.Text = "";
+            this.txtConvertQr.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.txtConvertQr.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtConvertQr.Location = new System.Drawing.Point(13, 259);
+            this.txtConvertQr.Name = "txtConvertQr";
+            this.txtConvertQr.Size = new System.Drawing.Size(111, 89);
+            this.txtConvertQr.TabIndex = 20;
+            this.txtConvertQr.Text = "";
             // 
             // contextMenuStrip1
             // 
@@ -292,7 +292,7 @@ namespace WinN8N
             this.ClientSize = new System.Drawing.Size(329, 399);
             this.Controls.Add(this.btnReinstall);
             this.Controls.Add(this.lblConvertQr);
-            this.Controls.Add(this.base64qr);
+            this.Controls.Add(this.txtConvertQr);
             this.Controls.Add(this.generateNewQR);
             this.Controls.Add(this.txtWaitQR);
             this.Controls.Add(this.pictureBoxQR);
@@ -321,7 +321,7 @@ namespace WinN8N
         private System.Windows.Forms.Label lblApiKey;
         private System.Windows.Forms.TextBox txtWaPort;
         private System.Windows.Forms.Label lblApiAuthor;
-        private System.Windows.Forms.TextBox txtWaHost;
+        private System.Windows.Forms.TextBox txtWaWebhook;
         private System.Windows.Forms.Label lblPuerto;
         private System.Windows.Forms.Label lblBaseWebhook;
         private System.Windows.Forms.Button btnInstall;
@@ -331,7 +331,7 @@ namespace WinN8N
         private System.Windows.Forms.PictureBox pictureBoxQR;
         private System.Windows.Forms.Label txtWaitQR;
         private System.Windows.Forms.Button generateNewQR;
-        private System.Windows.Forms.RichTextBox base64qr;
+        private System.Windows.Forms.RichTextBox txtConvertQr;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.Label lblConvertQr;
         private System.Windows.Forms.Button btnReinstall;

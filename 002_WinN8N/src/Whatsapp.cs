@@ -105,7 +105,7 @@ namespace WinN8N
                         }).WaitForExit();
 
                         // Actualizar UI
-                        txtWaHost.Enabled = true;
+                        txtWaWebhook.Enabled = true;
                         txtWaPort.Enabled = true;
                         txtApiKey.Enabled = true;
                         btnQRcode.Visible = false;
@@ -143,7 +143,7 @@ namespace WinN8N
             // Leer y reemplazar variables de entorno
             string[] envLines = File.ReadAllLines(envFilePath);
 
-            if (txtWaHost.Focused) { this.ActiveControl = null; }
+            if (txtWaWebhook.Focused) { this.ActiveControl = null; }
 
             for (int i = 0; i < envLines.Length; i++)
             {
@@ -152,7 +152,7 @@ namespace WinN8N
                 if (envLines[i].StartsWith("PORT="))
                     envLines[i] = "PORT=" + txtWaPort.Text;
                 else if (envLines[i].StartsWith("BASE_WEBHOOK_URL="))
-                    envLines[i] = "BASE_WEBHOOK_URL=" + txtWaHost.Text;
+                    envLines[i] = "BASE_WEBHOOK_URL=" + txtWaWebhook.Text;
                 else if (envLines[i].StartsWith("API_KEY="))
                     envLines[i] = "API_KEY=" + txtApiKey.Text;
             }
@@ -255,7 +255,7 @@ namespace WinN8N
                                 cmdWAServerbtn.Checked = false;
                                 cmdWAServerbtn.CheckedChanged += cmdWAServerbtn_CheckedChanged;
                                 cmdWAServerbtn.Text = i18n.start;
-                                txtWaHost.Enabled = txtWaPort.Enabled = txtApiKey.Enabled = true;
+                                txtWaWebhook.Enabled = txtWaPort.Enabled = txtApiKey.Enabled = true;
                                 MessageBox.Show(this, i18n.whatsappUnspectedClose, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }));
@@ -268,7 +268,7 @@ namespace WinN8N
                     nodeProcess.BeginErrorReadLine(); // Leer errores estándar asíncronamente
                     // The fields are locked while the server runs, because .env is only rewritten
                     // on the next toggle.
-                    txtWaHost.Enabled = !success;
+                    txtWaWebhook.Enabled = !success;
                     txtWaPort.Enabled = !success;
                     txtApiKey.Enabled = !success;
 
@@ -328,7 +328,7 @@ namespace WinN8N
             // Reinstall is offered only when installed and no server instance is found.
             btnReinstall.Visible = waInstalled == "true" && !isRunning;
 
-            cmdWAServerbtn.Enabled = !String.IsNullOrWhiteSpace(txtWaHost.Text) && !String.IsNullOrWhiteSpace(txtWaPort.Text);
+            cmdWAServerbtn.Enabled = !String.IsNullOrWhiteSpace(txtWaWebhook.Text) && !String.IsNullOrWhiteSpace(txtWaPort.Text);
 
             // Leer variables de entorno desde el archivo .env
             string exePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
@@ -340,7 +340,7 @@ namespace WinN8N
                 if (line.StartsWith("PORT="))
                     txtWaPort.Text = line.Substring("PORT=".Length); // Puerto del servidor
                 else if (line.StartsWith("BASE_WEBHOOK_URL="))
-                    txtWaHost.Text = line.Substring("BASE_WEBHOOK_URL=".Length); // Url webhook
+                    txtWaWebhook.Text = line.Substring("BASE_WEBHOOK_URL=".Length); // Url webhook
                 else if (line.StartsWith("API_KEY="))
                     txtApiKey.Text = line.Substring("API_KEY=".Length); // Api key
             }
@@ -558,7 +558,7 @@ namespace WinN8N
         private void generateNewQR_Click(object sender, EventArgs e)
         {
             // The pasted text is encoded as-is into a new QR code.
-            string qr = base64qr.Text;
+            string qr = txtConvertQr.Text;
             if (!string.IsNullOrWhiteSpace(qr))
             {
                 try

@@ -44,15 +44,15 @@ namespace WinN8N.Tests
             {
                 var w = new Whatsapp();
                 w.Show();
-                var host = Campo<TextBox>(w, "txtWaHost");
+                var webhook = Campo<TextBox>(w, "txtWaWebhook");
                 var puerto = Campo<TextBox>(w, "txtWaPort");
                 var clave = Campo<TextBox>(w, "txtApiKey");
                 var boton = Campo<CheckBox>(w, "cmdWAServerbtn");
                 var qr = Campo<PictureBox>(w, "pictureBoxQR");
                 Assert.Equal("3000", puerto.Text);
-                Assert.Equal("http://localhost:3000/localCallbackExample", host.Text);
+                Assert.Equal("http://localhost:3000/localCallbackExample", webhook.Text);
 
-                host.Text = "http://localhost:3123/localCallbackExample";
+                webhook.Text = "http://localhost:3123/localCallbackExample";
                 puerto.Text = "3123";
                 clave.Text = "clave";
                 boton.Checked = true;
@@ -83,7 +83,7 @@ namespace WinN8N.Tests
                 using (var n8n = new ServidorHttp(ruta => Tuple.Create(404, "")))
                 {
                     clave.Text = "clave";
-                    host.Text = n8n.Url + "/webhook/whatsapp";
+                    webhook.Text = n8n.Url + "/webhook/whatsapp";
                     Clic(w, "btnQRcode_Click");
                     await Esperar(() => CantidadMensajes == 4);
                     Assert.StartsWith("Sesión iniciada: {\"success\":true", Mensaje(3));
@@ -95,7 +95,7 @@ namespace WinN8N.Tests
                 Assert.Contains("Proceso detenido.", Mensajes);
                 await Esperar(() => npm.HasExited && !Escucha(3123));
                 await Esperar(() => boton.Enabled);
-                Assert.True(host.Enabled);
+                Assert.True(webhook.Enabled);
 
                 // The bundled node is missing: an error, and the toggle can be used again.
                 string node = Ruta("nodejs", "node.exe");
@@ -129,13 +129,13 @@ namespace WinN8N.Tests
                 var w = new Whatsapp();
                 w.Show();
                 Assert.True(Campo<Button>(w, "btnQRcode").Visible);
-                Campo<TextBox>(w, "txtWaHost").Enabled = false;
+                Campo<TextBox>(w, "txtWaWebhook").Enabled = false;
 
                 Llamar(w, "killServer");
                 Assert.Equal(new[] { "Proceso detenido." }, Mensajes);
                 Assert.True(servidor.WaitForExit(5000));
                 await Esperar(() => !Vivo(hijo));
-                Assert.True(Campo<TextBox>(w, "txtWaHost").Enabled);
+                Assert.True(Campo<TextBox>(w, "txtWaWebhook").Enabled);
                 Assert.False(Campo<Button>(w, "btnQRcode").Visible);
 
                 Llamar(w, "killServer");
@@ -217,7 +217,7 @@ namespace WinN8N.Tests
                 Image imagen = w.GenerarImagenQR("hola 123");
                 Assert.Equal("hola 123", Decodificar(imagen));
 
-                Campo<RichTextBox>(w, "base64qr").Text = "texto pegado";
+                Campo<RichTextBox>(w, "txtConvertQr").Text = "texto pegado";
                 Clic(w, "generateNewQR_Click");
                 Assert.Equal("texto pegado", Decodificar(Campo<PictureBox>(w, "pictureBoxQR").Image));
 
